@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+
+public class CameraUI : MonoBehaviour {
+    public GameObject Shell;
+    public List<GameObject> Shells;
+
+    public List<GameObject> BeforeShells;
+    public GameObject GameOvera;
+
+    public void UpdateShells() {
+
+        if (Shells.Count > 0)
+        {
+            Shells[Shells.Count - 1].gameObject.GetComponent<SpriteRenderer>().color = new Color(Shells[Shells.Count - 1].gameObject.GetComponent<SpriteRenderer>().color.r, Shells[Shells.Count - 1].gameObject.GetComponent<SpriteRenderer>().color.g, Shells[Shells.Count - 1].gameObject.GetComponent<SpriteRenderer>().color.b, 0.3f);
+            BeforeShells.Add(Shells[Shells.Count - 1]);
+            Shells.Remove(Shells[Shells.Count - 1]);
+        }
+
+    }
+
+    public void UpdateShells(int T) {
+
+        foreach (GameObject D in Shells) {
+            D.SetActive(false);
+        }
+        Shells.Clear();
+        for (int i = 0; i < T; ++i) {
+
+            GameObject T2 = Instantiate(Shell,transform.position,Quaternion.identity);
+            T2.transform.SetParent(gameObject.transform);
+            T2.transform.localPosition = new Vector3(-8.3f+GetComponent<CameraFollower>().AmountToMoveOnX*1.5f, -4.5f + 0.7f*i, 1);
+            Shells.Add(T2);
+
+            GameOvera.GetComponent<CanvasController>().Shells.Clear();
+            GameOvera.GetComponent<CanvasController>().Shells.Add(T2);
+
+
+        }
+
+        Destroy(BeforeShells[BeforeShells.Count-1].gameObject);
+        BeforeShells.Remove(BeforeShells[BeforeShells.Count - 1]);
+    }
+
+
+    public void InitShells(int K) {
+        for (int i = 0; i < K; ++i)
+        {
+
+            GameObject T = Instantiate(Shell, transform.position, Quaternion.identity);
+            T.transform.SetParent(gameObject.transform);
+            T.transform.localPosition = new Vector3(-8.3f + GetComponent<CameraFollower>().AmountToMoveOnX * 1.5f, -4.5f + 0.7f * i, 1);
+            Shells.Add(T);
+            GameOvera.GetComponent<CanvasController>().Shells.Add(T);
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// The only member has value 0, so default(NativeAdType) is CustomTemplate.
+	/// </summary>
+	public enum NativeAdType
+	{
+		CustomTemplate = 0,
+	}
+}

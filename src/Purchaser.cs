@@ -1,0 +1,260 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Purchasing;
+using UnityEngine.Purchasing.Security;
+using UnityEngine.SceneManagement;
+
+using UnityEngine.Advertisements;
+
+public class Purchaser : MonoBehaviour,IStoreListener
+{
+    public static Purchaser instance;
+    public static string PRODUCT_NO_ADS = "noads";
+    public static string PRODUCT_15000gold = "15000";
+    public static string PRODUCT_50000gold = "50000";
+    private static IStoreController m_StoreController;          // The Unity Purchasing system.
+    private static IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystems.
+
+    public GameObject ActualShopPanel;
+    public GameObject k15Text;
+    public GameObject k50Text;
+
+    public GameObject TotalMoney;
+
+    public GameObject TheShopControllerHolder;
+
+
+    private static Action<bool> bo;
+    // Use this for initialization
+    void Start()
+    {
+            
+
+        // If we haven't set up the Unity Purchasing reference
+        if (m_StoreController == null)
+        {
+            // Begin to configure our connection to Purchasing
+            InitializePurchasing();
+        }
+      
+
+    }
+
+    void Update()
+    {
+        if (ActualShopPanel.gameObject.activeInHierarchy) {
+            int Coins15 = PlayerPrefs.GetInt("HighScore") * 5 + 15000;
+            k15Text.gameObject.GetComponent<Text>().text = "" +Coins15;
+            Coins15 = PlayerPrefs.GetInt("HighScore") * 15 + 50000;
+            k50Text.gameObject.GetComponent<Text>().text = "" + Coins15;
+        }
+
+
+    }
+
+    void Awake(){
+        instance = this;
+    }
+
+    public void InitializePurchasing() 
+    {
+        // If we have already connected to Purchasing ...
+        if (IsInitialized())
+        {
+            // ... we are done here.
+            return;
+        }
+
+        // Create a builder, first passing in a suite of Unity provided stores.
+        var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+
+        // Add a product to sell / restore by way of its identifier, associating the general identifier
+        // with its store-specific identifiers.
+        builder.Configure<IGooglePlayConfiguration>().SetPublicKey("YOUR_GOOGLE_PLAY_PUBLIC_KEY");
+
+        builder.AddProduct(PRODUCT_NO_ADS, ProductType.Consumable);
+        builder.AddProduct(PRODUCT_15000gold, ProductType.Consumable);
+        builder.AddProduct(PRODUCT_50000gold, ProductType.Consumable);
+        UnityPurchasing.Initialize(this, builder);
+    }
+
+    private bool IsInitialized()
+    {
+        // Only say we are initialized if both the Purchasing references are set.
+        return m_StoreController != null && m_StoreExtensionProvider != null;
+    }
+
+
+    public void BuyNoAds()
+    {
+
+        if (!PlayerPrefs.HasKey("NoAds") || PlayerPrefs.GetInt("NoAds") != 1) { BuyProductID(PRODUCT_NO_ADS); }
+
+    }
+
+    public void Buy15000gold()
+    {
+        BuyProductID(PRODUCT_15000gold);
+    }
+
+    public void Buy50000gold()
+    {
+        BuyProductID(PRODUCT_50000gold);
+    }
+
+   
+	
+
+    void BuyProductID(string productId)
+    {
+        // If Purchasing has been initialized ...
+        if (IsInitialized())
+        {
+            // ... look up the Product reference with the general product identifier and the Purchasing 
+            // system's products collection.
+            Product product = m_StoreController.products.WithID(productId);
+
+            // If the look up found a product for this device's store and that product is ready to be sold ... 
+            if (product != null && product.availableToPurchase)
+            {
+                Debug.Log(string.Format("Purchasing product asychronously: '{0}'", product.definition.id));
+                // ... buy the product. Expect a response either through ProcessPurchase or OnPurchaseFailed 
+                // asynchronously.
+                m_StoreController.InitiatePurchase(product);
+            }
+            // Otherwise ...
+            else
+            {
+                // ... report the product look-up failure situation  
+                Debug.Log("BuyProductID: FAIL. Not purchasing product, either is not found or is not available for purchase");
+            }
+        }
+        // Otherwise ...
+        else
+        {
+            // ... report the fact Purchasing has not succeeded initializing yet. Consider waiting longer or 
+            // retrying initiailization.
+            Debug.Log("BuyProductID FAIL. Not initialized.");
+        }
+    }
+
+
+    // Restore purchases previously made by this customer. Some platforms automatically restore purchases, like Google. 
+    // Apple currently requires explicit purchase restoration for IAP, conditionally displaying a password prompt.
+    public void RestorePurchases()
+    {
+        // If Purchasing has not yet been set up ...
+        if (!IsInitialized())
+        {
+            // ... report the situation and stop restoring. Consider either waiting longer, or retrying initialization.
+            Debug.Log("RestorePurchases FAIL. Not initialized.");
+            return;
+        }
+
+        // If we are running on an Apple device ... 
+        if (Application.platform == RuntimePlatform.IPhonePlayer ||
+            Application.platform == RuntimePlatform.OSXPlayer)
+        {
+            // ... begin restoring purchases
+            Debug.Log("RestorePurchases started ...");
+
+            // Fetch the Apple store-specific subsystem.
+            var apple = m_StoreExtensionProvider.GetExtension<IAppleExtensions>();
+            // Begin the asynchronous process of restoring purchases. Expect a confirmation response in 
+            // the Action<bool> below, and ProcessPurchase if there are previously purchased products to restore.
+            apple.RestoreTransactions((result) => {
+                // The first phase of restoration. If no more responses are received on ProcessPurchase then 
+                // no purchases are available to be restored.
+                Debug.Log("RestorePurchases continuing: " + result + ". If no further messages, no purchases available to restore.");
+            });
+            // Otherwise ...
+        }
+        else
+        {
+            // We are not running on an Apple device. No work is necessary to restore purchases.
+            Debug.Log("RestorePurchases FAIL. Not supported on this platform. Current = " + Application.platform);
+        }
+    }
+
+
+
+    //  
+    // --- IStoreListener
+    //
+
+    public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
+    {
+        // Purchasing has succeeded initializing. Collect our Purchasing references.
+        Debug.Log("OnInitialized: PASS");
+
+        // Overall Purchasing system, configured with products for this application.
+        m_StoreController = controller;
+        // Store specific subsystem, for accessing device-specific store features.
+        m_StoreExtensionProvider = extensions;
+    }
+
+
+    public void OnInitializeFailed(InitializationFailureReason error)
+    {
+        // Purchasing set-up has not succeeded. Check error for reason. Consider sharing this reason with the user.
+        Debug.Log("OnInitializeFailed InitializationFailureReason:" + error);
+    }
+
+
+    public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
+    {
+        // A consumable product has been purchased by this user.
+        if (String.Equals(args.purchasedProduct.definition.id, PRODUCT_NO_ADS, StringComparison.Ordinal))
+        {
+            PlayerPrefs.SetInt("NoAds",1);
+
+        }
+
+        // A consumable product has been purchased by this user.
+        else if (String.Equals(args.purchasedProduct.definition.id, PRODUCT_15000gold, StringComparison.Ordinal))
+        {
+            int Coins15 = PlayerPrefs.GetInt("HighScore") * 5 + 15000;
+            int MoneyForStart = 0;
+            if (PlayerPrefs.HasKey("Money")) MoneyForStart = PlayerPrefs.GetInt("Money");
+            PlayerPrefs.SetInt("Money",MoneyForStart + Coins15);
+            UpdateMoneyText();
+            CanvasController.instance.UpdateMoneyAndTexts();
+        }
+
+        // A consumable product has been purchased by this user.
+        else if (String.Equals(args.purchasedProduct.definition.id, PRODUCT_50000gold, StringComparison.Ordinal))
+        {
+            int MoneyForStart = 0;
+            if (PlayerPrefs.HasKey("Money")) MoneyForStart = PlayerPrefs.GetInt("Money");
+            int Coins15 = PlayerPrefs.GetInt("HighScore") * 15 + 50000;
+            PlayerPrefs.SetInt("Money", MoneyForStart + Coins15);
+            UpdateMoneyText();
+            CanvasController.instance.UpdateMoneyAndTexts();
+        }
+
+        // Or ... an unknown product has been purchased by this user. Fill in additional products here....
+        else
+        {
+            Debug.Log(string.Format("ProcessPurchase: FAIL. Unrecognized product: '{0}'", args.purchasedProduct.definition.id));
+        }
+
+        // Return a flag indicating whether this product has completely been received, or if the application needs 
+        // to be reminded of this purchase at next app launch. Is useful when saving purchased products to the cloud, and when that save is delayed.
+        return PurchaseProcessingResult.Complete;
+    }
+
+
+    public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
+    {
+        // A product purchase attempt did not succeed. Check failureReason for more detail. Consider sharing 
+        // this reason with the user to guide their troubleshooting actions.
+        Debug.Log(string.Format("OnPurchaseFailed: FAIL. Product: '{0}', PurchaseFailureReason: {1}", product.definition.storeSpecificId, failureReason));
+    }
+
+    public void UpdateMoneyText() {
+        TotalMoney.GetComponent<Text>().text = "" + PlayerPrefs.GetInt("Money") +"$";
+        TheShopControllerHolder.GetComponent<ShopController>().UpdatePrices();
+    }
+
+}
