@@ -37,7 +37,7 @@ public static class Game
 		Frame();
 	}
 
-	/// <summary>hold, release and key run one frame each; false on quit.</summary>
+	/// <summary>hold, release, key and click run one frame each; false on quit.</summary>
 	public static bool Do(string line)
 	{
 		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -60,13 +60,14 @@ public static class Game
 				break;
 			case "click" when w.Length == 3 || w.Length == 4:
 				Click(w[1], w[2], w.Length == 4 ? w[3] : null);
+				Frame();
 				break;
 			case "wait" when w.Length == 2 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
 				for (int i = 0; i < Math.Round(seconds * 60); i++) Frame();
 				break;
 			case "show":
 				foreach (var g in Host.scene.ToArray())
-					if (g.activeInHierarchy && g.GetComponent<Text>() is Text text && text.enabled)
+					if (g.activeInHierarchy && g.GetComponent<Text>() is Text text && text.enabled && text.color.a > 0)
 						Console.WriteLine(g.name + ": " + text.text);
 				break;
 			case "quit":
