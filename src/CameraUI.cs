@@ -26,6 +26,7 @@ public class CameraUI : MonoBehaviour {
             D.SetActive(false);
         }
         Shells.Clear();
+        GameOvera.GetComponent<CanvasController>().Shells.Clear();
         for (int i = 0; i < T; ++i) {
 
             GameObject T2 = Instantiate(Shell,transform.position,Quaternion.identity);
@@ -33,7 +34,6 @@ public class CameraUI : MonoBehaviour {
             T2.transform.localPosition = new Vector3(-8.3f+GetComponent<CameraFollower>().AmountToMoveOnX*1.5f, -4.5f + 0.7f*i, 1);
             Shells.Add(T2);
 
-            GameOvera.GetComponent<CanvasController>().Shells.Clear();
             GameOvera.GetComponent<CanvasController>().Shells.Add(T2);
 
 

@@ -78,7 +78,7 @@ public class BoostTests : SceneTest
 	}
 
 	[Fact]
-	public void ExtraAmmoRefillsUpToBombAmount()
+	public void ExtraAmmoRefillsUpToBombAmountAndEveryShellIsHiddenOnPause()
 	{
 		Game.Start();
 		Drop(9);
@@ -89,7 +89,12 @@ public class BoostTests : SceneTest
 		Drop(9);
 		Do("wait 0.02");
 		Assert.Equal(3, Player.ShootAmount);
-		Assert.Equal(3, Find<CameraUI>("Main Camera").Shells.Count);
+		var shells = Find<CameraUI>("Main Camera").Shells;
+		Assert.Equal(3, shells.Count);
+		// The canvas holds every new shell, so that pausing hides them all.
+		Assert.Equal(shells, Canvas.Shells);
+		Do("click GameOvera ToPause");
+		Assert.All(shells, s => Assert.False(s.activeSelf));
 	}
 
 	// A falling player is flipped up before each boost is added.
