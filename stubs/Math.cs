@@ -22,7 +22,6 @@ namespace UnityEngine
 		public static Vector3 operator *(float d, Vector3 a) => a * d;
 		public static float Distance(Vector3 a, Vector3 b) { var d = a - b; return Mathf.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z); }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-		public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 	}
 
 	public struct Quaternion
@@ -59,7 +58,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white => new Color(1, 1, 1, 1);
-		public override string ToString() => $"RGBA({r:0.000}, {g:0.000}, {b:0.000}, {a:0.000})";
 	}
 
 	public static class Mathf

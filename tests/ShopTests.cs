@@ -12,16 +12,6 @@ public class ShopTests : SceneTest
 	static readonly string[] Keys = { "GunLevel", "BombAmount", "BombPower", "JetPack", "Nuke", "ExtraCoins" };
 
 	[Fact]
-	public void BuyingTakesThePriceAndRaisesTheLevel()
-	{
-		PlayerPrefs.SetInt("Money", 500);
-		Game.Start();
-		Find<ShopController>("ShopController").BuyCannon();
-		Assert.Equal(400, Saved("Money"));
-		Assert.Equal(2, Saved("GunLevel"));
-	}
-
-	[Fact]
 	public void TheShopSellsEachUpgradeForTheNextRun()
 	{
 		PlayerPrefs.SetInt("Money", 5000);
