@@ -105,7 +105,7 @@ public static class Game
 		return g;
 	}
 
-	static Text Label(string name, GameObject parent, bool active = true) => Make(name, parent, active: active).AddComponent<Text>();
+	static Text Label(string name, GameObject parent) => Make(name, parent).AddComponent<Text>();
 
 	static GameObject Press(string name, GameObject parent, string target, string method, bool trigger = false, bool active = true)
 	{

@@ -68,10 +68,10 @@ namespace UnityEngine.Purchasing
 	public class ConfigurationBuilder : IGooglePlayConfiguration
 	{
 		internal readonly ProductCollection products = new ProductCollection();
-		internal string publicKey;
 		public static ConfigurationBuilder Instance(StandardPurchasingModule module) => new ConfigurationBuilder();
 		public T Configure<T>() => (T)(object)this;
-		public void SetPublicKey(string key) => publicKey = key;
+		// The key checks a real store's receipts; this store has none.
+		public void SetPublicKey(string key) { }
 		public void AddProduct(string id, ProductType type) =>
 			products.all.Add(new Product { definition = new ProductDefinition { id = id, storeSpecificId = id } });
 	}
