@@ -2,8 +2,9 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Shows the AdMob interstitial every ShowEvery game overs and shop openings. Static instance set
-/// in Awake. The ad unit id is the one ReadFromTxt fetched.
+/// Shows the AdMob interstitial every ShowEvery game overs and shop openings. The first instance
+/// is kept across scene loads, so the count goes on over restarts; a later one destroys itself.
+/// The ad unit id is the one ReadFromTxt fetched.
 /// </summary>
 public class AdsController : MonoBehaviour {
 
@@ -14,7 +15,9 @@ public class AdsController : MonoBehaviour {
 	private InterstitialAd interstitial;
 
 	void Awake(){
-		instance = this;
+		DontDestroyOnLoad (gameObject);
+		if (!instance) instance = this;
+		else DestroyObject (gameObject);
 	}
 
 	public void counter(){

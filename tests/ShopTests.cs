@@ -82,14 +82,16 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void EveryThirdGameOverOrShopOpeningShowsTheFetchedInterstitial()
+	public void EveryThirdGameOverOrShopOpeningShowsTheFetchedInterstitialOverRestarts()
 	{
 		Game.Start();
 		Do("wait 0.1");
 		string id = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "interstitial.txt"));
 		Assert.Equal(id, ReadFromTxt.instance._Interstitial);
-		Assert.DoesNotContain("Interstitial", Printed(() => { Canvas.OpenShop(); Canvas.OpenShop(); }));
-		Assert.Contains("Interstitial shown: " + id, Printed(Canvas.OpenShop));
+		Assert.DoesNotContain("Interstitial", Printed(() => { Launch(); Do("wait 40", "key R", "wait 0.1"); Launch(); Do("wait 40", "key R", "wait 0.1"); }));
+		Launch();
+		Assert.Single(Regex.Matches(Printed(() => Do("wait 40")), "Interstitial shown: " + id));
+		Assert.Single(Regex.Matches(Printed(() => { Canvas.OpenShop(); Canvas.OpenShop(); Canvas.OpenShop(); }), "Interstitial shown"));
 		// With no rewarded video ready, UnityAds falls back on the next interstitial, loaded after that one.
 		Assert.Contains("Interstitial shown: " + id, Printed(Find<UnityAds>("UnityAds").ShowRewardedAd));
 	}
