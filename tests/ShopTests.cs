@@ -88,7 +88,7 @@ public class ShopTests : SceneTest
 		Do("wait 0.1");
 		string id = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "interstitial.txt"));
 		Assert.Equal(id, ReadFromTxt.instance._Interstitial);
-		Assert.DoesNotContain("Interstitial", Printed(() => { Launch(); Do("wait 40", "key R", "wait 0.1"); Launch(); Do("wait 40", "key R", "wait 0.1"); }));
+		Assert.DoesNotContain("Interstitial", Printed(() => { for (int i = 0; i < 2; i++) { Launch(); Do("wait 40", "key R", "wait 0.1"); } }));
 		Launch();
 		Assert.Single(Regex.Matches(Printed(() => Do("wait 40")), "Interstitial shown: " + id));
 		Assert.Single(Regex.Matches(Printed(() => { Canvas.OpenShop(); Canvas.OpenShop(); Canvas.OpenShop(); }), "Interstitial shown"));
