@@ -237,10 +237,11 @@ public class ShopController : MonoBehaviour {
 
 	/// <summary>
 	/// Returns the price to reach LevelIndex. Items are 1 cannon, 2 bomb amount, 3 bomb strength, 4
-	/// jetpack, 5 nuke and 6 extra money. Any item and level pair without an entry returns -9999.
+	/// jetpack, 5 nuke and 6 extra money. Any item and level pair without an entry returns
+	/// int.MaxValue, so no balance the game reaches can buy it.
 	/// </summary>
 	public int GetPrices(int ItemIndex, int LevelIndex){
-		int Price = -9999;
+		int Price = int.MaxValue;
 		if (ItemIndex == 1) {
 			if (LevelIndex == 2)
 				Price = 100;

@@ -49,15 +49,22 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void AnUnaffordableLevelCannotBeBought()
+	public void AnUnaffordableOrUnpricedLevelCannotBeBought()
 	{
 		PlayerPrefs.SetInt("Money", 99);
 		Game.Start();
 		Canvas.OpenShop();
 		Assert.All(Lines, line => Assert.False(Find<Button>(line + "Buy").interactable));
 		Assert.Equal("100$", TextOf("CannonPrice"));
-		Find<ShopController>("ShopController").BuyCannon();
+		var shop = Find<ShopController>("ShopController");
+		shop.BuyCannon();
 		Assert.Equal((99, 1), (Saved("Money"), Saved("GunLevel")));
+		// Cannon level 1 has no price, so a save at level 0 cannot buy it.
+		PlayerPrefs.SetInt("GunLevel", 0);
+		shop.UpdatePrices();
+		Assert.False(Find<Button>("CannonBuy").interactable);
+		shop.BuyCannon();
+		Assert.Equal((99, 0), (Saved("Money"), Saved("GunLevel")));
 	}
 
 	[Fact]
