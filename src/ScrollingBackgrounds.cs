@@ -22,9 +22,9 @@ public class ScrollingBackgrounds : MonoBehaviour {
 		// one swap happens per frame.
 		if (Length < PlayerDistance) {
 			if (WhichOne) {
-				BG1.localPosition = new Vector3 (BG1.localPosition.x+Length+20, BG1.localPosition.y, BG1.localPosition.z);
+				BG1.localPosition = new Vector3 (BG1.localPosition.x+40, BG1.localPosition.y, BG1.localPosition.z);
 			} else {
-				BG2.localPosition = new Vector3 (BG2.localPosition.x+Length+20, BG2.localPosition.y, BG2.localPosition.z);
+				BG2.localPosition = new Vector3 (BG2.localPosition.x+40, BG2.localPosition.y, BG2.localPosition.z);
 			}
 			Length+=20;
 			WhichOne = !WhichOne;
@@ -32,9 +32,9 @@ public class ScrollingBackgrounds : MonoBehaviour {
 		if (Length > PlayerDistance+20)
 		{
 			if (WhichOne) {
-				BG2.localPosition = new Vector3 (BG2.localPosition.x-Length-20, BG2.localPosition.y, BG2.localPosition.z);
+				BG2.localPosition = new Vector3 (BG2.localPosition.x-40, BG2.localPosition.y, BG2.localPosition.z);
 			} else {
-				BG1.localPosition = new Vector3 (BG1.localPosition.x-Length-20, BG1.localPosition.y, BG1.localPosition.z);
+				BG1.localPosition = new Vector3 (BG1.localPosition.x-40, BG1.localPosition.y, BG1.localPosition.z);
 			}
 			Length -=20;
 			WhichOne = !WhichOne;

@@ -89,6 +89,8 @@ public class FlightTests : SceneTest
 		Assert.NotNull(GameObject.Find("Background"));
 		var skies = Find<ScrollingBackgrounds>("Backgrounds");
 		Assert.InRange(skies.Length - Player.Distance, 0, 20);
+		Assert.True(skies.Length > 60);
+		Assert.Equal(20, Mathf.Abs(skies.BG1.localPosition.x - skies.BG2.localPosition.x));
 		Assert.True(Find<Summoner>("Summoner").Every500Updater > 100);
 		Assert.True(Find<Summoner2>("Summoner2").SummonRangeCounter > 100);
 		var particles = Find<ParticleSystem>("Particles");
