@@ -20,21 +20,21 @@ public class CameraUI : MonoBehaviour {
 
     }
 
-    public void UpdateShells(int T) {
+    public void UpdateShells(int Amount) {
 
-        foreach (GameObject D in Shells) {
-            D.SetActive(false);
+        foreach (GameObject OldShell in Shells) {
+            OldShell.SetActive(false);
         }
         Shells.Clear();
         GameOvera.GetComponent<CanvasController>().Shells.Clear();
-        for (int i = 0; i < T; ++i) {
+        for (int i = 0; i < Amount; ++i) {
 
-            GameObject T2 = Instantiate(Shell,transform.position,Quaternion.identity);
-            T2.transform.SetParent(gameObject.transform);
-            T2.transform.localPosition = new Vector3(-8.3f+GetComponent<CameraFollower>().AmountToMoveOnX*1.5f, -4.5f + 0.7f*i, 1);
-            Shells.Add(T2);
+            GameObject NewShell = Instantiate(Shell,transform.position,Quaternion.identity);
+            NewShell.transform.SetParent(gameObject.transform);
+            NewShell.transform.localPosition = new Vector3(-8.3f+GetComponent<CameraFollower>().AmountToMoveOnX*1.5f, -4.5f + 0.7f*i, 1);
+            Shells.Add(NewShell);
 
-            GameOvera.GetComponent<CanvasController>().Shells.Add(T2);
+            GameOvera.GetComponent<CanvasController>().Shells.Add(NewShell);
 
 
         }
@@ -44,15 +44,15 @@ public class CameraUI : MonoBehaviour {
     }
 
 
-    public void InitShells(int K) {
-        for (int i = 0; i < K; ++i)
+    public void InitShells(int Amount) {
+        for (int i = 0; i < Amount; ++i)
         {
 
-            GameObject T = Instantiate(Shell, transform.position, Quaternion.identity);
-            T.transform.SetParent(gameObject.transform);
-            T.transform.localPosition = new Vector3(-8.3f + GetComponent<CameraFollower>().AmountToMoveOnX * 1.5f, -4.5f + 0.7f * i, 1);
-            Shells.Add(T);
-            GameOvera.GetComponent<CanvasController>().Shells.Add(T);
+            GameObject NewShell = Instantiate(Shell, transform.position, Quaternion.identity);
+            NewShell.transform.SetParent(gameObject.transform);
+            NewShell.transform.localPosition = new Vector3(-8.3f + GetComponent<CameraFollower>().AmountToMoveOnX * 1.5f, -4.5f + 0.7f * i, 1);
+            Shells.Add(NewShell);
+            GameOvera.GetComponent<CanvasController>().Shells.Add(NewShell);
 
         }
     }
