@@ -15,7 +15,7 @@ public class CameraFollower : MonoBehaviour
         Shaker = 0;
         int width = Screen.width;
         int height = Screen.height;
-        float ratio = (float)width / (float)height;
+        float ratio = (float)width / height;
         if (ratio <= 1) Debug.Log("Aspect Ratio Not Supported ! ");
         ratio = (16f / 9f - 1f) - (ratio - 1); 
         XOffset -= ratio*3.3f;

@@ -161,7 +161,7 @@ public class PlayerController : MonoBehaviour {
 	/// </summary>
 	private System.Collections.IEnumerator ShootAThing(int Type ,float LerpT, float DelayTime) {
 		if (Type == 1) {
-			GameObject SnowyPile = Instantiate (ShellToShoot, new Vector3(transform.position.x-150, transform.position.y-300, transform.position.z), Quaternion.identity) as GameObject;
+			GameObject SnowyPile = Instantiate (ShellToShoot, new Vector3(transform.position.x-150, transform.position.y-300, transform.position.z), Quaternion.identity);
 			SnowyPile.transform.SetParent (transform);
 			SnowyPile.transform.localPosition = new Vector3 (-5, -5, 0);
 			Destroy (SnowyPile.GetComponent<WiggleWiggle> ());
@@ -261,7 +261,7 @@ public class PlayerController : MonoBehaviour {
 		if (otherThing.tag == "MoneySmall") {
 			GameObject.Find ("MusicController").GetComponent<MusicController> ().PlaySound (2);
 			Destroy (otherThing.gameObject);
-			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform) as GameObject;
+			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform);
 			// Coin values are multiplied by the ExtraCoins level, which defaults to 1.
 			int c = 10*MoneyMultiplier;
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().text = "" + c + " !";
@@ -270,7 +270,7 @@ public class PlayerController : MonoBehaviour {
 		if (otherThing.tag == "MoneyMedium") {
 			GameObject.Find ("MusicController").GetComponent<MusicController> ().PlaySound (2);
 			Destroy (otherThing.gameObject);
-			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform) as GameObject;
+			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform);
 			int c = 25*MoneyMultiplier;
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().text = "" + c + " !";
 			GatheredMoney += c;
@@ -278,7 +278,7 @@ public class PlayerController : MonoBehaviour {
 		if (otherThing.tag == "MoneyLarge") {
 			GameObject.Find ("MusicController").GetComponent<MusicController> ().PlaySound (2);
 			Destroy (otherThing.gameObject);
-			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform) as GameObject;
+			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform);
 			int c = 100*MoneyMultiplier;
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().text = "" + c + " !";
 			GatheredMoney += c;
@@ -286,7 +286,7 @@ public class PlayerController : MonoBehaviour {
 		if (otherThing.tag == "ExtraAmmo") {
 			GameObject.Find ("MusicController").GetComponent<MusicController> ().PlaySound (2);
 			int GetMaxBombAmount = PlayerPrefs.GetInt ("BombAmount");
-			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform) as GameObject;
+			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform);
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().text = "Extra ball !";
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().color = new Color (1, 1, 0, 1);
 			// Pickups cannot raise the snowball count above the stored BombAmount.

@@ -93,7 +93,7 @@ public class Summoner2 : MonoBehaviour {
 			}
 			if (Temp == 1) {
 				if (stonesummondelayer < 1) {
-					GameObject TempGO = (GameObject)Instantiate (GOs [7], new Vector3 (Random.Range (15f, 115f), 3.15f, 15), Quaternion.identity);
+					GameObject TempGO = Instantiate (GOs [7], new Vector3 (Random.Range (15f, 115f), 3.15f, 15), Quaternion.identity);
 					TempGO.transform.localScale *= 2.2f;
 					stonesummondelayer = Random.Range(1 , 4);
 				} else {
