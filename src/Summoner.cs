@@ -54,7 +54,7 @@ public class Summoner : MonoBehaviour {
 		float StoneAdd;
 		float cludAdd;
 		int z;
-		int Growth = 100 / DensityOfSummons;
+		int Growth = SquareLength / DensityOfSummons;
 
 		if (GOIndex == 3 || GOIndex == 4)
 			z = 2;
@@ -66,9 +66,9 @@ public class Summoner : MonoBehaviour {
 				StoneAdd = Random.Range (-Growth*2f, Growth*2f);
 				cludAdd = Random.Range (-Growth*2f, Growth*2f);
 				if (Player.GetComponent<PlayerController>().Distance != 0)
-					Instantiate (GOs[GOIndex], new Vector3 (RangeOfSummons/2+(length*100) + (u * Growth) + StoneAdd, 20+(height*100) + 5 + (j * Growth) + cludAdd, z), Quaternion.identity);
+					Instantiate (GOs[GOIndex], new Vector3 (RangeOfSummons/2+(length*SquareLength) + (u * Growth) + StoneAdd, 20+(height*SquareLength) + 5 + (j * Growth) + cludAdd, z), Quaternion.identity);
 				else
-					Instantiate (GOs[GOIndex], new Vector3 (10+(length*100) + (u * Growth) + StoneAdd, 20+(height*100) + 5 + (j * Growth) + cludAdd, z), Quaternion.identity);
+					Instantiate (GOs[GOIndex], new Vector3 (10+(length*SquareLength) + (u * Growth) + StoneAdd, 20+(height*SquareLength) + 5 + (j * Growth) + cludAdd, z), Quaternion.identity);
 			}
 		}
 	
@@ -105,7 +105,7 @@ public class Summoner : MonoBehaviour {
 			float Add = Random.Range (-30f, 30f);
 			int z = Random.Range (0, 3);
 			if(z<2)
-				Instantiate (GOs[5], new Vector3 (50+(i*100) + Add, -0.5f, 0.2f), Quaternion.identity);
+				Instantiate (GOs[5], new Vector3 (50+(i*SquareLength) + Add, -0.5f, 0.2f), Quaternion.identity);
 		}
 	}
 
