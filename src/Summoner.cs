@@ -51,8 +51,8 @@ public class Summoner : MonoBehaviour {
 	/// sit at z 2. Once the player has moved, the x offset is 150 instead of 10.
 	/// </summary>
 	void SummonFor(int GOIndex, int length, int height){
-		float StoneAdd;
-		float cludAdd;
+		float XAdd;
+		float YAdd;
 		int z;
 		int Growth = SquareLength / DensityOfSummons;
 
@@ -63,12 +63,12 @@ public class Summoner : MonoBehaviour {
 
 		for (int u = 0; u < DensityOfSummons; u++) {
 			for (int j = 0; j < DensityOfSummons; j++) {
-				StoneAdd = Random.Range (-Growth*2f, Growth*2f);
-				cludAdd = Random.Range (-Growth*2f, Growth*2f);
+				XAdd = Random.Range (-Growth*2f, Growth*2f);
+				YAdd = Random.Range (-Growth*2f, Growth*2f);
 				if (Player.GetComponent<PlayerController>().Distance != 0)
-					Instantiate (GOs[GOIndex], new Vector3 (RangeOfSummons/2+(length*SquareLength) + (u * Growth) + StoneAdd, 20+(height*SquareLength) + 5 + (j * Growth) + cludAdd, z), Quaternion.identity);
+					Instantiate (GOs[GOIndex], new Vector3 (RangeOfSummons/2+(length*SquareLength) + (u * Growth) + XAdd, 20+(height*SquareLength) + 5 + (j * Growth) + YAdd, z), Quaternion.identity);
 				else
-					Instantiate (GOs[GOIndex], new Vector3 (10+(length*SquareLength) + (u * Growth) + StoneAdd, 20+(height*SquareLength) + 5 + (j * Growth) + cludAdd, z), Quaternion.identity);
+					Instantiate (GOs[GOIndex], new Vector3 (10+(length*SquareLength) + (u * Growth) + XAdd, 20+(height*SquareLength) + 5 + (j * Growth) + YAdd, z), Quaternion.identity);
 			}
 		}
 	
@@ -103,8 +103,8 @@ public class Summoner : MonoBehaviour {
 
 			// Each column has a 2/3 chance of item 5 on the ground.
 			float Add = Random.Range (-30f, 30f);
-			int z = Random.Range (0, 3);
-			if(z<2)
+			int Roll = Random.Range (0, 3);
+			if(Roll<2)
 				Instantiate (GOs[5], new Vector3 (50+(i*SquareLength) + Add, -0.5f, 0.2f), Quaternion.identity);
 		}
 	}

@@ -35,21 +35,21 @@ public class Summoner2 : MonoBehaviour {
 		Instantiate (GOs [9], new Vector3 (Random.Range (15f, 115f), Random.Range (15f, 300f), 0f), Quaternion.identity);
 		for (int i = 0; i < Density; i++) {
 			// The 0 to 5 roll gives item 2 at 1/6, item 1 at 2/6 and item 0 at 3/6.
-			int Summoner = Random.Range (0, 6);
-			int ZIndex = 0;
-			// The extra -30 to 25 vertical offset applies only below height 20. Above that, ZIndex
+			int Roll = Random.Range (0, 6);
+			int NearGround = 0;
+			// The extra -30 to 25 vertical offset applies only below height 20. Above that, NearGround
 			// 0 cancels it.
 			if (Height < 20)
-				ZIndex = 1;
+				NearGround = 1;
 
-			if (Summoner == 0) {
-				Instantiate (GOs [2], new Vector3 (Random.Range (15f, 115f), Player.transform.position.y + YSpeed * Random.Range(-1.7f, 1.7f) + Random.Range (-30f, 25f)*ZIndex, 0f), Quaternion.identity);
+			if (Roll == 0) {
+				Instantiate (GOs [2], new Vector3 (Random.Range (15f, 115f), Player.transform.position.y + YSpeed * Random.Range(-1.7f, 1.7f) + Random.Range (-30f, 25f)*NearGround, 0f), Quaternion.identity);
 			} else {
-				if (Summoner == 1 || Summoner == 2)
-					Instantiate (GOs [1], new Vector3 (Random.Range (15f, 115f), Player.transform.position.y + YSpeed * Random.Range(-1.7f, 1.7f) + Random.Range (-30f, 25f)*ZIndex, 0f), Quaternion.identity);
+				if (Roll == 1 || Roll == 2)
+					Instantiate (GOs [1], new Vector3 (Random.Range (15f, 115f), Player.transform.position.y + YSpeed * Random.Range(-1.7f, 1.7f) + Random.Range (-30f, 25f)*NearGround, 0f), Quaternion.identity);
 				else {
-					if (Summoner == 3 || Summoner == 4 || Summoner == 5)
-						Instantiate (GOs [0], new Vector3 (Random.Range (15f, 115f), Player.transform.position.y + YSpeed * Random.Range(-1.7f, 1.7f) + Random.Range (-30f, 25f)*ZIndex, 0f), Quaternion.identity);
+					if (Roll == 3 || Roll == 4 || Roll == 5)
+						Instantiate (GOs [0], new Vector3 (Random.Range (15f, 115f), Player.transform.position.y + YSpeed * Random.Range(-1.7f, 1.7f) + Random.Range (-30f, 25f)*NearGround, 0f), Quaternion.identity);
 				}
 			}
 		}
@@ -86,15 +86,15 @@ public class Summoner2 : MonoBehaviour {
 		for (int i = 0; i < StoneDensity; i++) {
 			// Half the rolls give item 6, mirrored at random by a 0 or 180 degree turn. Item 7 is
 			// scaled 2.2x and then skips the next 1 to 3 of its rolls. The first 3 are skipped.
-			int Temp = Random.Range (0, 2);
-			if (Temp == 0) {
-				int Temp2 = Random.Range (0, 2);
-				Instantiate (GOs [6], new Vector3 (Random.Range (15f, 115f), 1.4f, 13), Quaternion.Euler(0f, 180*Temp2, 0f));
+			int Roll = Random.Range (0, 2);
+			if (Roll == 0) {
+				int Mirrored = Random.Range (0, 2);
+				Instantiate (GOs [6], new Vector3 (Random.Range (15f, 115f), 1.4f, 13), Quaternion.Euler(0f, 180*Mirrored, 0f));
 			}
-			if (Temp == 1) {
+			if (Roll == 1) {
 				if (stonesummondelayer < 1) {
-					GameObject TempGO = Instantiate (GOs [7], new Vector3 (Random.Range (15f, 115f), 3.15f, 15), Quaternion.identity);
-					TempGO.transform.localScale *= 2.2f;
+					GameObject Stone = Instantiate (GOs [7], new Vector3 (Random.Range (15f, 115f), 3.15f, 15), Quaternion.identity);
+					Stone.transform.localScale *= 2.2f;
 					stonesummondelayer = Random.Range(1 , 4);
 				} else {
 					stonesummondelayer--;
