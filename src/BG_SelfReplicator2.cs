@@ -21,9 +21,8 @@ public class BG_SelfReplicator2 : MonoBehaviour {
     {
         transform.position = new Vector3(transform.position.x - Target.GetComponent<PlayerController>().XSpeed * Time.deltaTime, transform.position.y, transform.position.z);
         if (transform.position.x < -1 && !SUMMONED) {
-			GameObject tempi;
-			tempi = Instantiate(BG_Bottom,new Vector3(22.95f+transform.position.x,transform.position.y,transform.position.z),Quaternion.identity);
-			tempi.name = "Background";
+			GameObject NextTile = Instantiate(BG_Bottom,new Vector3(22.95f+transform.position.x,transform.position.y,transform.position.z),Quaternion.identity);
+			NextTile.name = "Background";
 			SUMMONED = true;
 		}
 		if (transform.position.x < -55) {

@@ -35,8 +35,8 @@ public class CanvasController : MonoBehaviour {
 
 
     public void updateMusic() {
-        int Var = PlayerPrefs.GetInt("MuteUnmute");
-        if (Var == 1)
+        int Unmuted = PlayerPrefs.GetInt("MuteUnmute");
+        if (Unmuted == 1)
         {
             MuteUnmuteB.gameObject.GetComponent<Image>().sprite = Unmute;
             AudioListener.volume = 1;
@@ -48,9 +48,9 @@ public class CanvasController : MonoBehaviour {
     }
 
     public void MuteUnmute() {
-        int Var = PlayerPrefs.GetInt("MuteUnmute");
-        if (Var == 1) Var = 0; else Var = 1;
-        PlayerPrefs.SetInt("MuteUnmute", Var);
+        int Unmuted = PlayerPrefs.GetInt("MuteUnmute");
+        if (Unmuted == 1) Unmuted = 0; else Unmuted = 1;
+        PlayerPrefs.SetInt("MuteUnmute", Unmuted);
         updateMusic();
     }
 

@@ -73,22 +73,22 @@ public class FirstShoot : MonoBehaviour {
 			}
 			if (Input.GetTouch (0).phase == TouchPhase.Canceled || Input.GetTouch (0).phase == TouchPhase.Ended) {
 
-				float TempFloat = Mathf.Atan2 (TouchPos.x, TouchPos.y) * Mathf.Rad2Deg;
-				TempFloat = 90 - TempFloat;
-				Player.GetComponent<PlayerController> ().Shoot (ActualStrength, TempFloat);
+				float Degrees = Mathf.Atan2 (TouchPos.x, TouchPos.y) * Mathf.Rad2Deg;
+				Degrees = 90 - Degrees;
+				Player.GetComponent<PlayerController> ().Shoot (ActualStrength, Degrees);
                 PlayerSprite.GetComponent<SpriteRenderer>().color = new Color(PlayerSprite.GetComponent<SpriteRenderer>().color.r, PlayerSprite.GetComponent<SpriteRenderer>().color.g, PlayerSprite.GetComponent<SpriteRenderer>().color.b, 1);
 				Destroy (gameObject);
 			}
 		}
-		float Temp = Mathf.Atan2 (TouchPos.x, TouchPos.y) * Mathf.Rad2Deg;
-		Temp = Mathf.Abs (Temp - 90);
-		if (Temp < 20)Temp = 20;
-		if (Temp > 70) Temp = 70;
+		float CannonAngle = Mathf.Atan2 (TouchPos.x, TouchPos.y) * Mathf.Rad2Deg;
+		CannonAngle = Mathf.Abs (CannonAngle - 90);
+		if (CannonAngle < 20)CannonAngle = 20;
+		if (CannonAngle > 70) CannonAngle = 70;
 
 		if (TouchPos.x == 0 && TouchPos.y == 0) {
-			Temp = 25;
+			CannonAngle = 25;
 		}
-		LookAtTar.transform.eulerAngles = new Vector3 (0, 0, Temp - 40);
+		LookAtTar.transform.eulerAngles = new Vector3 (0, 0, CannonAngle - 40);
 		CannonLooker.transform.rotation = Quaternion.Lerp (CannonLooker.transform.rotation, LookAtTar.transform.rotation, 2 * Time.deltaTime);
 	}
 }

@@ -165,11 +165,11 @@ public class PlayerController : MonoBehaviour {
 			SnowyPile.transform.SetParent (transform);
 			SnowyPile.transform.localPosition = new Vector3 (-5, -5, 0);
 			Destroy (SnowyPile.GetComponent<WiggleWiggle> ());
-			bool bollo = false;
-			while (!bollo) {
+			bool Reached = false;
+			while (!Reached) {
 				SnowyPile.transform.localPosition = new Vector3 (SnowyPile.transform.localPosition.x + LerpT* Time.deltaTime, SnowyPile.transform.localPosition.y+LerpT* Time.deltaTime, SnowyPile.transform.localPosition.z);
 				if (Vector3.Distance (transform.position, SnowyPile.transform.position) < 0.1f) {
-					bollo = true;
+					Reached = true;
 					Destroy (SnowyPile.gameObject);
 				}
 			}
@@ -285,12 +285,12 @@ public class PlayerController : MonoBehaviour {
 		}
 		if (otherThing.tag == "ExtraAmmo") {
 			GameObject.Find ("MusicController").GetComponent<MusicController> ().PlaySound (2);
-			int GetMaxBombAmount = PlayerPrefs.GetInt ("BombAmount");
+			int MaxBombAmount = PlayerPrefs.GetInt ("BombAmount");
 			var MyMoney = Instantiate (MoneyText, DefaultUIPanel.transform);
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().text = "Extra ball !";
 			MyMoney.GetComponent<UnityEngine.UI.Text> ().color = new Color (1, 1, 0, 1);
 			// Pickups cannot raise the snowball count above the stored BombAmount.
-			if (ShootAmount < GetMaxBombAmount) {
+			if (ShootAmount < MaxBombAmount) {
 				ShootAmount += 1;
 				MainCamera.GetComponent<CameraUI> ().UpdateShells (ShootAmount);
 			}

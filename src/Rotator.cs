@@ -12,14 +12,14 @@ public class Rotator : MonoBehaviour {
 	GameObject LerpTo;
 	public bool ShouldLerp;
 	public float LerpT;
-	private GameObject JPT;
+	private GameObject JetPackTarget;
 	private bool JetPackOnce;
 
 	// Use this for initialization
 	void Start () {
 		// Target rotation of -40 degrees that the sprite eases toward while the jetpack is on.
-		JPT = new GameObject ("JPT");
-		JPT.transform.localEulerAngles = new Vector3 (0, 0,- 40);
+		JetPackTarget = new GameObject ("JPT");
+		JetPackTarget.transform.localEulerAngles = new Vector3 (0, 0,- 40);
 		JetPackOnce = false;
 
 		DefaultRotator = 0;
@@ -33,7 +33,7 @@ public class Rotator : MonoBehaviour {
 				if (!JetPackOnce) {
 					JetPackOnce = true;
 				}
-				transform.rotation = Quaternion.Lerp (transform.rotation, JPT.transform.rotation, 2.2f * Time.deltaTime);
+				transform.rotation = Quaternion.Lerp (transform.rotation, JetPackTarget.transform.rotation, 2.2f * Time.deltaTime);
 			} else if (!GetComponentInParent<PlayerController> ().JetPackIsActive) {
 				transform.Rotate (Vector3.back * Time.deltaTime * RotateSpeed);
 			}
